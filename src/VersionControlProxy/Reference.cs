@@ -1,0 +1,8 @@
+namespace PictureItPostageDesigner.VersionControlProxy {
+    using System.Web.Services;
+    using System.Web.Services.Protocols;
+    using System.Xml.Serialization;
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
+    public delegate void CheckVersionCompletedEventHandler(object sender, CheckVersionCompletedEventArgs e);
+}
