@@ -1790,7 +1790,7 @@ namespace PictureItPostageDesigner {
 				errorMessage = ex.Message;
 			}
 			catch (Exception ex) {
-				errorCode = (int)ErrorCode.UnknownError;
+				errorCode = (int)ErrorCode.GenericError;
 				errorMessage = ex.Message;
 			}
 			finally {

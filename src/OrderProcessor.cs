@@ -118,13 +118,13 @@ namespace PictureItPostageDesigner
         }
 
         /// <summary>
-        /// Verifies against a fixed service endpoint on every call. Any exception it raises reaches
+        /// Verifies against the configured service endpoint on every call. Any exception it raises reaches
         /// the catch blocks in DoWork and ends the order.
         /// </summary>
         private Address _VerifyAddress()
         {
             Address addressResult;
-            AddressVerification av = new AddressVerification("http://www.dial-a-zip.com/isapi/isapiZIPxml.dll");
+            AddressVerification av = new AddressVerification(Globals.Instance.AddressVerificationServiceUrl);
             addressResult = av.ValidateAddress(_orderInfo.ShippingAddress);
  
             return addressResult;

@@ -4,9 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Data;
-using PictureItPostageDesigner.AccountService;
-using PictureItPostageDesigner.CalculatorService;
-using PictureItPostageDesigner.CouponService;
 using System.IO;
 
 namespace PictureItPostageDesigner

@@ -445,7 +445,7 @@ namespace PictureItPostageDesigner
 
             // Default scale anchor is Center.
             Rectangle scaledImageBounds = Rectangle.Empty;
-            if (ScaleAnchor.Default == scaleAnchor)
+            if (ScaleAnchor.Auto == scaleAnchor)
             {
                 scaleAnchor = ScaleAnchor.Center;
             }
