@@ -84,6 +84,11 @@ namespace PictureItPostageDesigner
             }
         }
 
+        public Color BackgroundColor
+        {
+            set { _backgroundColor = value; }
+        }
+
         public Image Image
         {
             get { return _image; }

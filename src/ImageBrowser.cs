@@ -19,7 +19,7 @@ namespace PictureItPostageDesigner
     using System.Collections;
     using System.Windows.Forms;
 
-    public class ImagesPanel : System.Windows.Forms.Panel
+    public class ImageBrowser : System.Windows.Forms.Panel
     {
         public event EventHandler ImageSelect;
 
@@ -39,7 +39,7 @@ namespace PictureItPostageDesigner
         private Timer _timer;
         private ToolTip _tooltip;
 
-        public ImagesPanel()
+        public ImageBrowser(Panel parent)
         {
             _disposed = false;
 
@@ -61,6 +61,8 @@ namespace PictureItPostageDesigner
             _tooltip = new ToolTip();
 
             this.AutoScroll = true;
+            this.Dock = DockStyle.Fill;
+            parent.Controls.Add(this);
         }
 
         /// <summary>
@@ -107,20 +109,19 @@ namespace PictureItPostageDesigner
             {
                 _imageFilenames = new ArrayList(10);
                 // Files are listed by extension in this order, which is also the thumbnail order.
-                // A three-letter extension pattern also matches longer extensions that begin with
-                // it, so *.tif picks up .tiff files.
-                string[] filenames = Directory.GetFiles(path, "*.bmp");
-                if (filenames.Length > 0) _imageFilenames.AddRange(filenames);
-                filenames = Directory.GetFiles(path, "*.gif");
-                if (filenames.Length > 0) _imageFilenames.AddRange(filenames);
-                filenames = Directory.GetFiles(path, "*.jpg");
-                if (filenames.Length > 0) _imageFilenames.AddRange(filenames);
-                filenames = Directory.GetFiles(path, "*.jpeg");
-                if (filenames.Length > 0) _imageFilenames.AddRange(filenames);
-                filenames = Directory.GetFiles(path, "*.png");
-                if (filenames.Length > 0) _imageFilenames.AddRange(filenames);
-                filenames = Directory.GetFiles(path, "*.tif");
-                if (filenames.Length > 0) _imageFilenames.AddRange(filenames);
+                // Extensions are compared without regard to case, as on Windows, so a camera's
+                // .JPG files are listed on any file system; .tiff files follow the .tif files.
+                string[] filenames = Directory.GetFiles(path);
+                foreach (string extension in new string[] { ".bmp", ".gif", ".jpg", ".jpeg", ".png", ".tif", ".tiff" })
+                {
+                    foreach (string filename in filenames)
+                    {
+                        if (String.Compare(Path.GetExtension(filename), extension, StringComparison.OrdinalIgnoreCase) == 0)
+                        {
+                            _imageFilenames.Add(filename);
+                        }
+                    }
+                }
             }
             catch
             {
@@ -186,8 +187,10 @@ namespace PictureItPostageDesigner
             // Converts pixels to inches using the file's own resolution, then scales the image to
             // fit the cell while keeping its physical aspect ratio. Example with a 96 by 77 cell:
             // a 1600 by 1200 image at 96 DPI is 16.67 by 12.5 inches, scale = min(96/16.67,
-            // 77/12.5) = min(5.76, 6.16) = 5.76, which gives a 96 by 72 bitmap.
-            SizeF size = new SizeF(width / image.HorizontalResolution, height / image.VerticalResolution);
+            // 77/12.5) = min(5.76, 6.16) = 5.76, which gives a 96 by 72 bitmap. Mono's libgdiplus
+            // reports a resolution of 0 for BMP and TIFF files and for JPEG files without one; the
+            // pixels of such a file count as square.
+            SizeF size = (image.HorizontalResolution > 0 && image.VerticalResolution > 0) ? new SizeF(width / image.HorizontalResolution, height / image.VerticalResolution) : new SizeF(width, height);
 
             float scale = Math.Min(_imageThumbnailSize.Width / size.Width, _imageThumbnailSize.Height / size.Height);
             size.Width *= scale;

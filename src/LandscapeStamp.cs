@@ -1,0 +1,9 @@
+namespace PictureItPostageDesigner
+{
+    public class LandscapeStamp : Stamp
+    {
+        public LandscapeStamp() : base(StampOrientation.Landscape)
+        {
+        }
+    }
+}

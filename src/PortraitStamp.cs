@@ -1,0 +1,9 @@
+namespace PictureItPostageDesigner
+{
+    public class PortraitStamp : Stamp
+    {
+        public PortraitStamp() : base(StampOrientation.Portrait)
+        {
+        }
+    }
+}
