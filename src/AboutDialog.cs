@@ -18,7 +18,7 @@ namespace PictureItPostageDesigner
 		{
 			InitializeComponent();
 
-			lblVersion.Text = "Version " + Application.ProductVersion;
+			lblVersion.Text = "Version " + typeof(AboutDialog).Assembly.GetName().Version;
 		}
 
 		#region Windows Form Designer generated code

@@ -1811,14 +1811,16 @@ namespace PictureItPostageDesigner {
 			Button button = (Button)sender;
 			string url = (string)button.Tag;
 
-			Process.Start(url);
+			// Mono's Process.Start(url) never reaches the desktop's opener, so xdg-open is asked directly.
+			Process.Start("xdg-open", url);
 		}
 
 		private void btnTermsAndConditions_Click(object sender, System.EventArgs e) {
 			Button button = (Button)sender;
 			string url = (string)button.Tag;
 
-			Process.Start(url);
+			// Mono's Process.Start(url) never reaches the desktop's opener, so xdg-open is asked directly.
+			Process.Start("xdg-open", url);
 		}
 
 		private void bwCouponProcessor_DoWork(object sender, DoWorkEventArgs e) {

@@ -405,8 +405,10 @@ namespace PictureItPostageDesigner
 						if(Uri.TryCreate(downloadUrl, UriKind.Absolute, out downloadUri) &&
 							(downloadUri.Scheme == Uri.UriSchemeHttp || downloadUri.Scheme == Uri.UriSchemeHttps))
 						{
-							System.Diagnostics.Process.Start(downloadUri.AbsoluteUri);
+							// Mono's Process.Start(url) never reaches the desktop's opener, so xdg-open is asked directly.
+							System.Diagnostics.Process.Start("xdg-open", downloadUri.AbsoluteUri);
 							Close();
+							result = false;
 						}
 						else
 						{
