@@ -97,243 +97,100 @@ namespace PictureItPostageDesigner.CompleteOrderProxy {
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class QuatalixEchoTestCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal QuatalixEchoTestCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal QuatalixEchoTestCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public System.Xml.XmlNode Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Xml.XmlNode)(this.results[0]));
-            }
         }
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class QuatalixTestCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal QuatalixTestCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal QuatalixTestCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public System.Xml.XmlNode Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Xml.XmlNode)(this.results[0]));
-            }
         }
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetCouponInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal GetCouponInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal GetCouponInfoCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public System.Xml.XmlNode Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Xml.XmlNode)(this.results[0]));
-            }
         }
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetPIPDiscountsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal GetPIPDiscountsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal GetPIPDiscountsCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public System.Xml.XmlNode Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Xml.XmlNode)(this.results[0]));
-            }
         }
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetPIPProductsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal GetPIPProductsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal GetPIPProductsCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public System.Xml.XmlNode Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Xml.XmlNode)(this.results[0]));
-            }
         }
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetPIPShippingCostsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal GetPIPShippingCostsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal GetPIPShippingCostsCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public System.Xml.XmlNode Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Xml.XmlNode)(this.results[0]));
-            }
         }
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetSalesTaxCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal GetSalesTaxCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal GetSalesTaxCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public System.Xml.XmlNode Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Xml.XmlNode)(this.results[0]));
-            }
         }
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class GetSpecialProductsCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal GetSpecialProductsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal GetSpecialProductsCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public System.Xml.XmlNode Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Xml.XmlNode)(this.results[0]));
-            }
         }
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class MethodOrderInCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal MethodOrderInCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal MethodOrderInCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public System.Xml.XmlNode Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Xml.XmlNode)(this.results[0]));
-            }
         }
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class SerializerTestCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal SerializerTestCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal SerializerTestCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public System.Xml.XmlNode Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Xml.XmlNode)(this.results[0]));
-            }
         }
     }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class deactivateCouponCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         
-        private object[] results;
-        
-        internal deactivateCouponCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+        internal deactivateCouponCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        /// <remarks/>
-        public System.Xml.XmlNode Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Xml.XmlNode)(this.results[0]));
-            }
         }
     }
 }
