@@ -33,13 +33,6 @@ namespace PictureItPostageDesigner.Tests
             }
         }
 
-        private static BackgroundWorker _NewBackgroundWorker()
-        {
-            BackgroundWorker backgroundWorker = new BackgroundWorker();
-            backgroundWorker.WorkerReportsProgress = true;
-            return backgroundWorker;
-        }
-
         private static Address _Address(string state, string zipCode)
         {
             Address address = new Address();
@@ -92,7 +85,7 @@ namespace PictureItPostageDesigner.Tests
         [Fact]
         public void AValidCouponIsReturnedForTheOrder()
         {
-            CouponProcessorResult result = (CouponProcessorResult)_RunWithServer(new CouponProcessor(_NewBackgroundWorker(), "SAVE5", null), Path.GetTempPath());
+            CouponProcessorResult result = (CouponProcessorResult)_RunWithServer(new CouponProcessor(ServicesTests.NewBackgroundWorker(), "SAVE5", null), Path.GetTempPath());
 
             Assert.True(result.ErrorCode == ErrorCode.NoError, result.ErrorMessage);
             Assert.Equal("ORDERMN", result.QuatalixCouponResponse.DiscountCode);
@@ -106,7 +99,7 @@ namespace PictureItPostageDesigner.Tests
         [InlineData("PACK1", "HOLIDAY")]
         public void UnknownExpiredInactiveOrOtherCategoryCouponsAreRefused(string couponCode, string category)
         {
-            WorkerResult result = _RunWithServer(new CouponProcessor(_NewBackgroundWorker(), couponCode, category), Path.GetTempPath());
+            WorkerResult result = _RunWithServer(new CouponProcessor(ServicesTests.NewBackgroundWorker(), couponCode, category), Path.GetTempPath());
 
             Assert.Equal(ErrorCode.InvalidOrExpiredCouponCode, result.ErrorCode);
         }
@@ -123,7 +116,7 @@ namespace PictureItPostageDesigner.Tests
                     orderInfo.BillingAddress = _Address("NY", "12207");
                     orderInfo.ShippingAddress = _Address("NY", "12207");
 
-                    OrderProcessorResult result = (OrderProcessorResult)_RunWithServer(new OrderProcessor(_NewBackgroundWorker(), orderInfo), ordersFolder);
+                    OrderProcessorResult result = (OrderProcessorResult)_RunWithServer(new OrderProcessor(ServicesTests.NewBackgroundWorker(), orderInfo), ordersFolder);
 
                     Assert.True(result.ErrorCode == ErrorCode.NoError, result.ErrorMessage);
                     XmlDocument order = new XmlDocument();

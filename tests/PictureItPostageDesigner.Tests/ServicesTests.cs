@@ -49,7 +49,7 @@ namespace PictureItPostageDesigner.Tests
             }
         }
 
-        private static BackgroundWorker _NewBackgroundWorker()
+        internal static BackgroundWorker NewBackgroundWorker()
         {
             BackgroundWorker backgroundWorker = new BackgroundWorker();
             backgroundWorker.WorkerReportsProgress = true;
@@ -62,7 +62,7 @@ namespace PictureItPostageDesigner.Tests
         [InlineData("2.0.0.0", "1.5.0.0", true, true)]
         public void VersionCheckerComparesOwnVersionWithService(string current, string minimum, bool mustUpdate, bool newVersionAvailable)
         {
-            VersionChecker versionChecker = new VersionChecker(_NewBackgroundWorker());
+            VersionChecker versionChecker = new VersionChecker(NewBackgroundWorker());
 
             VersionCheckerResult result = (VersionCheckerResult)_RunWithServer(versionChecker, _WriteData(current, minimum, "false"));
 
@@ -75,7 +75,7 @@ namespace PictureItPostageDesigner.Tests
         [Fact]
         public void InitializerLoadsProductsDiscountsAndShippingCosts()
         {
-            Initializer initializer = new Initializer(_NewBackgroundWorker(), null);
+            Initializer initializer = new Initializer(NewBackgroundWorker(), null);
 
             InitializerResult result = (InitializerResult)_RunWithServer(initializer, _WriteData("1.0.0.0", "1.0.0.0", "True"));
 
@@ -91,8 +91,8 @@ namespace PictureItPostageDesigner.Tests
         [Fact]
         public void WorkersReportFailureWhenServerIsDown()
         {
-            VersionCheckerResult versionResult = (VersionCheckerResult)new VersionChecker(_NewBackgroundWorker()).DoWork();
-            InitializerResult initializerResult = (InitializerResult)new Initializer(_NewBackgroundWorker(), null).DoWork();
+            VersionCheckerResult versionResult = (VersionCheckerResult)new VersionChecker(NewBackgroundWorker()).DoWork();
+            InitializerResult initializerResult = (InitializerResult)new Initializer(NewBackgroundWorker(), null).DoWork();
 
             Assert.Equal(ErrorCode.CheckVersionFailed, versionResult.ErrorCode);
             Assert.StartsWith("Checking for updates failed.", versionResult.ErrorMessage);
