@@ -102,6 +102,13 @@ namespace PictureItPostageDesigner
 
         public void ShowImages(string path)
         {
+            // The last folder's thumbnails are released with their bitmaps; Clear only removes them.
+            for (int i = this.Controls.Count - 1; i >= 0; i--)
+            {
+                Label lblImageThumbnail = (Label)this.Controls[i];
+                lblImageThumbnail.Image.Dispose();
+                lblImageThumbnail.Dispose();
+            }
             this.Controls.Clear();
             _tooltip.RemoveAll();
 

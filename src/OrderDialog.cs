@@ -152,6 +152,7 @@ namespace PictureItPostageDesigner {
 			}
 
 			_selectedProduct = selectedProduct;
+			_selectedProductList = _currentQuatalixProducts;
 
 			_quatalixShippingCosts = quatalixShippingCosts;
 			_selectedShippingOption = _DefaultShippingOption;
@@ -1648,6 +1649,7 @@ namespace PictureItPostageDesigner {
 				txtCouponCode.Text = txtCouponCode.Text.Trim();
 
 				Cursor = Cursors.WaitCursor;
+				btnApplyRemoveCoupon.Enabled = false;
 
 				bwCouponProcessor.RunWorkerAsync(txtCouponCode.Text);
 			}
@@ -1840,6 +1842,7 @@ namespace PictureItPostageDesigner {
 			oldCategory = _couponCategory;
 
 			Cursor = Cursors.Default;
+			btnApplyRemoveCoupon.Enabled = true;
 
 			CouponProcessorResult result = (CouponProcessorResult)e.Result;
 
@@ -1878,9 +1881,10 @@ namespace PictureItPostageDesigner {
 			Product oldProduct;
 			Product newProduct;
 
-			oldProduct = _currentQuatalixProducts[_selectedProduct];
+			oldProduct = _selectedProductList[_selectedProduct];
 
 			_selectedProduct = cbProductName.SelectedIndex;
+			_selectedProductList = _currentQuatalixProducts;
 
 			newProduct = _currentQuatalixProducts[_selectedProduct];
 
@@ -1950,6 +1954,9 @@ namespace PictureItPostageDesigner {
 			infoForm.InfoText = _quatalixDiscountsText;
 
 			infoForm.ShowDialog();
+
+			infoForm.Dispose();
+			infoForm = null;
 			
 			return;
 		}
@@ -2547,6 +2554,8 @@ namespace PictureItPostageDesigner {
 		private bool _freeShipping;
 		private bool _rememberPaymentInfo;
 		private int _selectedProduct;
+		// The list that _selectedProduct indexes; _ResetProductsList changes the current list before it selects a product in it.
+		private Product[] _selectedProductList;
 		private string _selectedShippingOption;
 		private string _specialProductsCouponCategory;
 	}

@@ -669,10 +669,12 @@ namespace PictureItPostageDesigner
             textBrush.Dispose();
             backColorBrush.Dispose();
             font.Dispose();
+            stringFormat.Dispose();
 
             textBrush = null;
             backColorBrush = null;
             font = null;
+            stringFormat = null;
 
             grfx.Restore(savedState);
         }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -14,9 +16,14 @@ namespace PictureItPostageDesigner.Tests
         private readonly DesignerWindow _window = new DesignerWindow();
         private readonly DialogAnswerer _answerer = new DialogAnswerer();
         private OrderDialog _dialog;
+        private StubServer.Server _server;
 
         public void Dispose()
         {
+            if (_server != null)
+            {
+                _server.Stop();
+            }
             if (_dialog != null)
             {
                 _dialog.Dispose();
@@ -46,25 +53,34 @@ namespace PictureItPostageDesigner.Tests
             return shipCost;
         }
 
-        private void _Open(QuatalixCouponResponse coupon, bool freeShipping)
+        private static Product _Product(string name, string sku, int quantityPerUnit)
         {
             Product product = new Product();
-            product.ProductName = "First-Class Letter 1 oz ($0.39)";
-            product.Description = "First-Class Mail stamps, 20 per pack";
+            product.ProductName = name;
+            product.Description = "First-Class Mail stamps, " + quantityPerUnit + " per pack";
             product.ItemCode = "F";
-            product.ProductSku = "PIP-F-REG-1OZ-20";
+            product.ProductSku = sku;
             product.ProductID = "1001";
             product.ItemValue = 0.39M;
             product.UnitPrice = 16.99M;
-            product.QuantityPerUnit = 20;
-            Product[] products = new Product[] { product };
+            product.QuantityPerUnit = quantityPerUnit;
+            return product;
+        }
 
+        private void _Open(QuatalixCouponResponse coupon, bool freeShipping)
+        {
+            Product[] products = new Product[] { _Product("First-Class Letter 1 oz ($0.39)", "PIP-F-REG-1OZ-20", 20) };
+            _Open(coupon, freeShipping, products, products, null, 0);
+        }
+
+        private void _Open(QuatalixCouponResponse coupon, bool freeShipping, Product[] products, Product[] specialProducts, string specialProductsCouponCategory, int selectedProduct)
+        {
             _window.Designer.Image = StampDesignerTests.Picture(400, 300, Color.Blue);
             _dialog = new OrderDialog(_window.Designer.CurrentStamp,
                                       new Discount[] { _Discount(5, 9, 1.00M), _Discount(10, 24, 2.00M) },
-                                      products, products, null, coupon,
+                                      products, specialProducts, specialProductsCouponCategory, coupon,
                                       new ShipCost[] { _ShipCost("Standard", 1.95M), _ShipCost("Priority", 5.95M) },
-                                      freeShipping, 0);
+                                      freeShipping, selectedProduct);
             _dialog.Show();
             Application.DoEvents();
         }
@@ -123,6 +139,60 @@ namespace PictureItPostageDesigner.Tests
 
             Assert.Equal("$ 18.94", _Total());
             Assert.Equal("Apply", applyRemove.Text);
+        }
+
+        // Types a coupon code and clicks Apply as often as given, then waits for the server's answer.
+        private Button _ApplyCoupon(string couponCode, int clicks)
+        {
+            if (_server == null)
+            {
+                _server = StubServer.Server.Start(8642, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"), Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+            }
+            ((TextBox)_Control("txtCouponCode")).Text = couponCode;
+            Button applyRemove = (Button)_Control("btnApplyRemoveCoupon");
+            for (int click = 0; click < clicks; click++)
+            {
+                applyRemove.PerformClick();
+            }
+            Stopwatch stopwatch = Stopwatch.StartNew();
+            while (applyRemove.Text == "Apply" && stopwatch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+            }
+            return applyRemove;
+        }
+
+        [Fact]
+        public void ApplyIsNotTakenAgainWhileTheCouponIsLookedUp()
+        {
+            _Open(null, false);
+
+            Button applyRemove = _ApplyCoupon("SAVE5", 2);
+
+            Assert.Equal("Remove", applyRemove.Text);
+            Assert.True(applyRemove.Enabled);
+            Assert.Equal("$ 13.94", _Total());
+        }
+
+        // The coupon's category offers a shorter list of special products than the one shown.
+        [Fact]
+        public void ACouponForSpecialProductsSwitchesToTheirList()
+        {
+            Product[] products = new Product[]
+            {
+                _Product("First-Class Letter 1 oz ($0.39)", "PIP-F-REG-1OZ-20", 20),
+                _Product("First-Class Letter 2 oz ($0.63)", "PIP-F-REG-2OZ-20", 20),
+                _Product("First-Class Letter 3 oz ($0.87)", "PIP-F-REG-3OZ-20", 20)
+            };
+            Product[] specialProducts = new Product[] { _Product("Holiday Letter 1 oz ($0.39)", "PIP-F-HOL-1OZ-10", 10) };
+            _Open(null, false, products, specialProducts, "HOLIDAY", 2);
+
+            _ApplyCoupon("HOLIDAY", 1);
+
+            ComboBox productName = (ComboBox)_Control("cbProductName");
+            Assert.Equal(new object[] { "Holiday Letter 1 oz ($0.39)" }, new ArrayList(productName.Items).ToArray());
+            Assert.Equal(0, productName.SelectedIndex);
+            Assert.Equal(10M, ((NumericUpDown)_Control("nudQuantity")).Value);
         }
 
         [Fact]

@@ -324,6 +324,38 @@ namespace PictureItPostageDesigner.Tests
             Directory.Delete(folder, true);
         }
 
+        [Fact]
+        public void AnotherFolderReleasesTheThumbnailsOfTheLast()
+        {
+            string first = _CreateFolder("a.png", "b.png");
+            string second = _CreateFolder("c.png");
+
+            using (Form form = new Form())
+            {
+                Panel pnlImageBrowser = new Panel();
+                form.Controls.Add(pnlImageBrowser);
+                ImageBrowser browser = new ImageBrowser(pnlImageBrowser);
+                _ShowImages(browser, first, 2);
+                List<Label> thumbnails = new List<Label>();
+                foreach (Label thumbnail in browser.Controls)
+                {
+                    thumbnails.Add(thumbnail);
+                }
+
+                Assert.Equal(new[] { "c.png" }, _ShowImages(browser, second, 1));
+
+                foreach (Label thumbnail in thumbnails)
+                {
+                    Assert.True(thumbnail.IsDisposed);
+                    Assert.Throws<ArgumentException>(() => thumbnail.Image.Width);
+                }
+                browser.Dispose();
+            }
+
+            Directory.Delete(first, true);
+            Directory.Delete(second, true);
+        }
+
         // Extensions are matched as on Windows: without regard to case, and .tif also finds .tiff.
         [Fact]
         public void TheBrowserFindsPicturesWhateverTheCaseOfTheirExtension()
