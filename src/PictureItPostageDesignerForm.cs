@@ -468,9 +468,9 @@ namespace PictureItPostageDesigner
 
 			try
 			{
-				string couponCode = null;
+				string couponCategory = null;
 
-				Initializer initializer = new Initializer(null, couponCode);
+				Initializer initializer = new Initializer(null, couponCategory);
 
 				progressDlg = new ProgressDialog(initializer);
 				progressDlg.Text = "Initializing...";
@@ -484,7 +484,7 @@ namespace PictureItPostageDesigner
 					_quatalixDiscounts = initializerResult.QuatalixDiscounts;
 					_quatalixProducts = initializerResult.QuatalixProducts;
 					_specialProducts = initializerResult.SpecialProducts;
-					_specialProductsCouponCategory = couponCode;
+					_specialProductsCouponCategory = couponCategory;
 					_quatalixShippingCosts = initializerResult.QuatalixShippingCosts;
 					_freeShipping = initializerResult.FreeShipping;
 
