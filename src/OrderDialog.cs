@@ -1846,7 +1846,7 @@ namespace PictureItPostageDesigner {
 
 			CouponProcessorResult result = (CouponProcessorResult)e.Result;
 
-			if (result.ErrorCode == 0) {
+			if (result.ErrorCode == ErrorCode.NoError) {
 				_couponCode = txtCouponCode.Text;
 				_couponCategory = result.QuatalixCouponResponse.Category;
 				_couponDiscountAmount = result.QuatalixCouponResponse.CouponDiscount;

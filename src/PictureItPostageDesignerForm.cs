@@ -412,7 +412,7 @@ namespace PictureItPostageDesigner
 						}
 						else
 						{
-							errorCode = 102;
+							errorCode = (int)ErrorCode.InternalPictureItPostageDesignerError;
 							errorMessage = "The update download address is not valid.";
 						}
 					}
@@ -425,7 +425,7 @@ namespace PictureItPostageDesigner
 			}
 			catch(System.Exception e)
 			{
-				errorCode = 102;
+				errorCode = (int)ErrorCode.InternalPictureItPostageDesignerError;
 				errorMessage = e.Message;
 			}
 			finally
@@ -543,7 +543,7 @@ namespace PictureItPostageDesigner
 			}
 			catch(System.Exception e)
 			{
-				errorCode = 102;
+				errorCode = (int)ErrorCode.InternalPictureItPostageDesignerError;
 				errorMessage = e.Message;
 			}
 			finally
