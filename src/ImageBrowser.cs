@@ -27,8 +27,8 @@ namespace PictureItPostageDesigner
         /// Cell size in inches. The constructor converts it to pixels with the screen DPI, so cells
         /// keep the same physical size at any DPI.
         /// </summary>
-        private const float _ImageThumbnailWidthInInches = (float)(1.0);
-        private const float _ImageThumbnailHeightInInches = (float)(0.8);
+        private const float _ImageThumbnailWidthInInches = 1.0F;
+        private const float _ImageThumbnailHeightInInches = 0.8F;
 
         private readonly Size _imageThumbnailSize;
         private bool _disposed;

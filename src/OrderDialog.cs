@@ -1888,12 +1888,12 @@ namespace PictureItPostageDesigner {
 
 			newProduct = _currentQuatalixProducts[_selectedProduct];
 
-			nudQuantity.Minimum = (decimal)newProduct.QuantityPerUnit;
-			nudQuantity.Maximum = (decimal)(100000 - newProduct.QuantityPerUnit);
-			nudQuantity.Increment = (decimal)newProduct.QuantityPerUnit;
+			nudQuantity.Minimum = newProduct.QuantityPerUnit;
+			nudQuantity.Maximum = 100000 - newProduct.QuantityPerUnit;
+			nudQuantity.Increment = newProduct.QuantityPerUnit;
 
 			if (newProduct.QuantityPerUnit != oldProduct.QuantityPerUnit) {
-				nudQuantity.Value = (decimal)newProduct.QuantityPerUnit;
+				nudQuantity.Value = newProduct.QuantityPerUnit;
 			}
 
 			_UpdateProductDetails(newProduct);
@@ -2255,10 +2255,10 @@ namespace PictureItPostageDesigner {
 
 			discountedUnitPrice = product.UnitPrice - unitDiscountValue - couponItemSavings;
 
-			unitTaxableAmount = discountedUnitPrice - ((decimal)product.QuantityPerUnit * product.ItemValue);
+			unitTaxableAmount = discountedUnitPrice - (product.QuantityPerUnit * product.ItemValue);
 			unitTaxableAmount = Math.Max(0.0M, unitTaxableAmount);
 
-			taxableAmount = extendedPrice - totalDiscountValue - ((decimal)indicium * product.ItemValue);
+			taxableAmount = extendedPrice - totalDiscountValue - (indicium * product.ItemValue);
 			if (couponTakesSales == true) {
 				taxableAmount -= couponSavings;
 			}

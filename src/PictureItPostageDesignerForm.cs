@@ -325,8 +325,7 @@ namespace PictureItPostageDesigner
 				return null;
 			}
 
-			Byte[] base64Bytes = new Byte[base64Image.Length];
-			base64Bytes = Convert.FromBase64String(base64Image);
+			Byte[] base64Bytes = Convert.FromBase64String(base64Image);
 			Bitmap bitmap;
 
 			using (MemoryStream memoryStream = new MemoryStream(base64Bytes))
